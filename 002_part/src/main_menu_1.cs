@@ -78,6 +78,12 @@ public class main_menu_1 : MonoBehaviour
 		
 		levels_unlocked=PlayerPrefs.GetInt("levels_unlocked");
 		
+		// There may be no tagged ad object; the ad methods check for null before sending.
+		if(GameObject.FindGameObjectWithTag("ads_obj") != null)
+		{
+			ads_obj = GameObject.FindGameObjectWithTag("ads_obj");
+		}
+		
 		// The flag is cleared on use, so weapon selection opens directly only once per request.
 		if(GameManager1.make_weapon_selection)
 		{
@@ -95,12 +101,6 @@ public class main_menu_1 : MonoBehaviour
 			
 			adv_panel.SetActive(true);
 			
-		}
-		
-		// There may be no tagged ad object; the ad methods check for null before sending.
-		if(GameObject.FindGameObjectWithTag("ads_obj") != null)
-		{
-			ads_obj = GameObject.FindGameObjectWithTag("ads_obj");
 		}
 		
 		// Keeps the screen awake while the menu is idle.
