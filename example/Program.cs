@@ -27,7 +27,8 @@ public static class Program
 			Engine.frame(Engine.frame_length);
 			Input.held.Clear();
 			Input.touches = new Touch[0];
-			foreach (GameObject o in Engine.objects.Where(o => before.ContainsKey(o) && before[o] != state(o))) Console.WriteLine(state(o));
+			bool same_scene = Engine.objects.Any(before.ContainsKey);
+			foreach (GameObject o in Engine.objects.Where(o => before.TryGetValue(o, out string was) ? was != state(o) : same_scene)) Console.WriteLine(state(o));
 			Debug.lines.ForEach(Console.WriteLine);
 			Debug.lines.Clear();
 			line = Application.quit_called ? null : Console.ReadLine();
