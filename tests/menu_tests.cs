@@ -69,7 +69,6 @@ public class menu_tests
 		play.press("main_menu", "store_open");
 		play.press("main_menu", "nec_open");
 		Assert.True(play.on("store") && play.on("nec_panel"));
-		Assert.DoesNotContain(Debug.lines, l => l.StartsWith("error"));
 	}
 
 	[Fact]

@@ -28,10 +28,11 @@ public static class play
 
 	public static int logged(string line) => Debug.lines.Count(l => l == line);
 
-	// A button wired to that method, then a frame.
+	// A button wired to that method, then a frame; every message that it sends must reach a receiver.
 	public static void press(string target, string method, object arg = null)
 	{
 		find(target).SendMessage(method, arg);
 		Engine.frame(Engine.frame_length);
+		Assert.DoesNotContain(Debug.lines, l => l.StartsWith("error"));
 	}
 }

@@ -7,12 +7,17 @@ public class store_tests
 {
 	static string label(string name) => play.find(name).GetComponent<Text>().text;
 
-	[Fact]
-	public void buying_packs_spends_coins_down_to_zero_and_raises_each_count()
+	static void open_store(int coins)
 	{
 		play.scene("menu");
 		play.press("main_menu", "store_open");
-		PlayerPrefs.SetInt("total_coins", 30);
+		PlayerPrefs.SetInt("total_coins", coins);
+	}
+
+	[Fact]
+	public void buying_packs_spends_coins_down_to_zero_and_raises_each_count()
+	{
+		open_store(30);
 		play.press("store", "buy_medic_pack", 1);
 		play.press("store", "btnBuyMedicSpec");
 		play.press("store", "buy_air_strike_pack", 1);
@@ -28,9 +33,7 @@ public class store_tests
 	[Fact]
 	public void short_coins_open_the_nec_panel_with_the_store_to_return_to()
 	{
-		play.scene("menu");
-		play.press("main_menu", "store_open");
-		PlayerPrefs.SetInt("total_coins", 4);
+		open_store(4);
 		play.press("store", "buy_medic_pack", 0);
 		play.press("store", "btnBuyMedicSpec");
 		Assert.True(play.on("nec_panel"));
@@ -43,8 +46,7 @@ public class store_tests
 	[Fact]
 	public void store_buttons_show_items_and_play_loads_the_level()
 	{
-		play.scene("menu");
-		play.press("main_menu", "store_open");
+		open_store(10);
 		play.press("store", "button_item_clicked", 2);
 		Assert.True(play.on("rocket") && play.on("rocket_specs") && !play.on("medic_pack") && !play.on("medic_pack_specs"));
 		play.press("store", "open_nec_panel");
