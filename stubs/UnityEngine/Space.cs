@@ -115,7 +115,7 @@ namespace UnityEngine
 	{
 		public float fieldOfView = 60;
 
-		public static Camera main => (Camera)Array.Find(GameObject.FindGameObjectsWithTag("MainCamera"), o => o.GetComponent<Camera>() != null)?.GetComponent<Camera>();
+		public static Camera main => Array.Find(GameObject.FindGameObjectsWithTag("MainCamera"), o => o.GetComponent<Camera>() != null)?.GetComponent<Camera>();
 
 		public Ray ScreenPointToRay(Vector3 pos)
 		{
