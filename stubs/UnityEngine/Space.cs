@@ -19,7 +19,6 @@ namespace UnityEngine
 			this.x = x;
 			this.y = y;
 		}
-		public override string ToString() => $"({x:0.###}, {y:0.###})";
 	}
 
 	public struct Vector3
@@ -36,12 +35,10 @@ namespace UnityEngine
 
 		public static Vector3 up => new Vector3(0, 1, 0);
 		public static Vector3 right => new Vector3(1, 0, 0);
-		public static Vector3 forward => new Vector3(0, 0, 1);
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.n + b.n);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.n - b.n);
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.n * d);
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Math.Clamp(t, 0, 1);
-		public override string ToString() => $"({x:0.###}, {y:0.###}, {z:0.###})";
 	}
 
 	public struct Quaternion
