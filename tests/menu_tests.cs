@@ -159,7 +159,6 @@ public class menu_tests
 	[Fact]
 	public void first_start_sets_prefs_and_screen_and_opens_weapon_selection_once_asked()
 	{
-		PlayerPrefs.SetInt("total_coins", 99);
 		Screen.orientation = ScreenOrientation.Unknown;
 		Screen.sleepTimeout = 0;
 		play.scene("menu");
@@ -168,9 +167,12 @@ public class menu_tests
 		Assert.Equal((SleepTimeout.NeverSleep, ScreenOrientation.LandscapeLeft), (Screen.sleepTimeout, Screen.orientation));
 		Assert.True(play.on("adv_panel") && !play.on("Weapon_Selection"));
 		GameManager1.make_weapon_selection = true;
-		play.scene("menu");
+		PlayerPrefs.SetInt("total_coins", 99);
+		SceneManager.LoadScene("menu");
+		Engine.frame(0);
 		Assert.True(play.on("Weapon_Selection") && !play.on("main_menu_panel") && !play.on("adv_panel"));
 		Assert.False(GameManager1.make_weapon_selection);
+		Assert.Equal(99, PlayerPrefs.GetInt("total_coins"));
 	}
 
 	[Theory]

@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Loads a scene as the program does, from a fresh clock, input, log and audio flags.
+// Loads a scene as the program does, from a fresh install: clock, input, log, audio flags and prefs.
 public static class play
 {
 	public static void scene(string name)
@@ -18,6 +18,7 @@ public static class play
 		Debug.lines.Clear();
 		Application.quit_called = false;
 		GameManager1.isSoundMute = GameManager1.isMusicMute = false;
+		PlayerPrefs.DeleteAll();
 		SceneManager.LoadScene(name);
 		Engine.frame(0);
 	}

@@ -39,7 +39,6 @@ public class main_menu_1 : MonoBehaviour
 	
 	void Awake()
 	{
-		PlayerPrefs.DeleteAll ();
 		set_player_prefs ();
 		game_data.is_game_end = false;
 	}
