@@ -58,7 +58,7 @@ public class menu_tests
 		Assert.True(play.on("setting_menu_panel") && !play.on("main_menu_panel"));
 		play.press("main_menu", "back_of_setting_pressed");
 		Assert.True(play.on("main_menu_panel") && !play.on("setting_menu_panel"));
-		Assert.Equal(12, play.logged("play click"));
+		Assert.Equal(8, play.logged("play click"));
 		play.find("weapons_upgrade_panel").SetActive(true);
 		play.press("main_menu", "back_pressed_weapon_upgrade");
 		Assert.True(play.on("Weapon_Selection") && !play.on("weapons_upgrade_panel"));
