@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class part_001_tests
+public class placing_and_water_tests
 {
 	static GameObject[] copies() => Engine.objects.Where(o => o.name == "bullet_hole(Clone)").ToArray();
 
