@@ -19,10 +19,10 @@ public class GameManager : MonoBehaviour {
 	
 	private void Awake()
 	{
-		enemy_spawner the_spanwer = GameObject.FindGameObjectWithTag("enemy_spawner").GetComponent<enemy_spawner>();
+		enemy_spawner the_spawner = GameObject.FindGameObjectWithTag("enemy_spawner").GetComponent<enemy_spawner>();
 		// level_no must be a valid index into the spawner's per-level arrays.
-		max_humvee = the_spanwer.number_of_humvees[level_no];
-		max_heli = the_spanwer.number_of_helis[level_no];
+		max_humvee = the_spawner.number_of_humvees[level_no];
+		max_heli = the_spawner.number_of_helis[level_no];
 	}
 	
 	void Start () {
