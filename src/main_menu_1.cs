@@ -236,7 +236,7 @@ public class main_menu_1 : MonoBehaviour
 		
 		level_no = level_no_pressed; 
 		
-		level_no = level_no + (mission_no*30);
+		level_no = level_no + (mission_no*mission_sel_locking.levels_in_mission);
 		
 		GameManager.level_no = level_no;
 		
