@@ -204,10 +204,10 @@ public class main_menu_1 : MonoBehaviour
 		Camera.main.SendMessage("Click");
 	}
 	
-	public  void mission_btn_pressed(int mission_no1)
+	public  void mission_btn_pressed(int mission_no_pressed)
 	{
 		banner.SendMessage ("screen_change",SendMessageOptions.DontRequireReceiver);
-		mission_no = mission_no1;
+		mission_no = mission_no_pressed;
 		
 		mission_selection_panel.SetActive(false);
 		level_selection_panel.SetActive(true);
@@ -400,15 +400,15 @@ public class main_menu_1 : MonoBehaviour
 	/// 1 saves consent and shows the rate panel, 0 saves refusal and quits; other values do
 	/// nothing.
 	/// </summary>
-	public void yes_or_no(int temp)
+	public void yes_or_no(int answer)
 	{
-		if (temp == 1) {
+		if (answer == 1) {
 			want_to_rate.SetActive (false);
 			PlayerPrefs.SetInt ("yes_no_rate_us", 1);
 				
 			show_pop_up();
 				
-			}else if (temp == 0) {
+			}else if (answer == 0) {
 			want_to_rate.SetActive (false);
 			PlayerPrefs.SetInt ("yes_no_rate_us", 0);
 			Application.Quit ();
