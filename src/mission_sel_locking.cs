@@ -17,13 +17,13 @@ public class mission_sel_locking : MonoBehaviour {
 	
 	levels_unlocked=PlayerPrefs.GetInt("levels_unlocked");
 	
-	int temp = levels_unlocked/levels_in_mission;
+	int last_unlocked_mission = levels_unlocked/levels_in_mission;
 	
 	
 	// Both arrays need at least three entries.
 	for(int i=0;i<3;i++)
 	{
-		if(i<=temp){
+		if(i<=last_unlocked_mission){
 			
 				mission_unlocked[i].SetActive(true);
 				mission_locked[i].SetActive(false);
