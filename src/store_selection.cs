@@ -106,11 +106,11 @@ public class store_selection : MonoBehaviour {
 	}
 
 
-	public void buy_medic_pack(int dummy){
+	public void buy_medic_pack(int pack_no){
 
 		btnBuyMedic.SetActive(true);
 		// The chosen pack index must be valid for tempMedic when the confirm button fires.
-		buyMedic=dummy;
+		buyMedic=pack_no;
 		Camera.main.SendMessage("Click");
 	}
 
@@ -122,13 +122,13 @@ public class store_selection : MonoBehaviour {
 		// since the last refresh.
 		total_coins= PlayerPrefs.GetInt("total_coins");
 
-		int total1 = tempMedic[buyMedic].number_of_items;
-		int price1 = tempMedic[buyMedic].price;
+		int pack_items = tempMedic[buyMedic].number_of_items;
+		int pack_price = tempMedic[buyMedic].price;
 		// A price equal to the balance is accepted, leaving zero coins.
-		if( price1 <= total_coins){
-			total_coins=total_coins-price1;
+		if( pack_price <= total_coins){
+			total_coins=total_coins-pack_price;
 			PlayerPrefs.SetInt("total_coins",total_coins); // decrease its coins
-			total_medi_pack=total_medi_pack+total1;
+			total_medi_pack=total_medi_pack+pack_items;
 			PlayerPrefs.SetInt("medic_pack_count",total_medi_pack); // increase medipack count
 			get_count_of_items ();
 			show_values_function();
@@ -140,21 +140,21 @@ public class store_selection : MonoBehaviour {
 		}
 	}
 
-	public void buy_air_strike_pack(int dummy){
+	public void buy_air_strike_pack(int pack_no){
 
 		 btnBuyRocket.SetActive(true);
 		 // btnBuyAirstrike later uses this index on tempRocket.
-		 buyRocket=dummy;
+		 buyRocket=pack_no;
 		Camera.main.SendMessage("Click");
 	}
 	public void btnBuyAirstrike(){
 		total_coins= PlayerPrefs.GetInt("total_coins");
-		int total1 = tempRocket[buyRocket].number_of_items;
-		int price1 = tempRocket[buyRocket].price;
-		if( price1 <= total_coins){
-			total_coins=total_coins-price1;
+		int pack_items = tempRocket[buyRocket].number_of_items;
+		int pack_price = tempRocket[buyRocket].price;
+		if( pack_price <= total_coins){
+			total_coins=total_coins-pack_price;
 			PlayerPrefs.SetInt("total_coins",total_coins); // decrease its coins
-			total_air_strike_pack=total_air_strike_pack+total1;
+			total_air_strike_pack=total_air_strike_pack+pack_items;
 			PlayerPrefs.SetInt("air_strike_count",total_air_strike_pack); // increase airstrike count
 			
 			get_count_of_items ();
@@ -166,10 +166,10 @@ public class store_selection : MonoBehaviour {
 		}
 	}
 
-	public void buy_rocket_pack(int dummy){
+	public void buy_rocket_pack(int pack_no){
 
 		// btnBuyJetSpec later uses this index on tempJets.
-		buyAirstrike=dummy;
+		buyAirstrike=pack_no;
 		 btnBuyAirStrike.SetActive(true);
 		Camera.main.SendMessage("Click");
 	}
@@ -180,13 +180,13 @@ public class store_selection : MonoBehaviour {
 
 		total_coins= PlayerPrefs.GetInt("total_coins");
 		
-		int total1 = tempJets[buyAirstrike].number_of_items;
-		int price1 = tempJets[buyAirstrike].price;
+		int pack_items = tempJets[buyAirstrike].number_of_items;
+		int pack_price = tempJets[buyAirstrike].price;
 		
-		if( price1 <= total_coins){
-			total_coins=total_coins-price1;
+		if( pack_price <= total_coins){
+			total_coins=total_coins-pack_price;
 			PlayerPrefs.SetInt("total_coins",total_coins); // decrease its coins
-			total_rocket_pack=total_rocket_pack+total1;
+			total_rocket_pack=total_rocket_pack+pack_items;
 			PlayerPrefs.SetInt("rocket_count",total_rocket_pack); // increase rocket count 
 			get_count_of_items ();
 			show_values_function();
@@ -239,8 +239,8 @@ public class store_selection : MonoBehaviour {
 		if (is_game_play) {
 
 						// In play mode a store_item_controller must exist in the scene.
-						store_item_controller store_item = FindObjectOfType (typeof(store_item_controller)) as store_item_controller;
-						store_item.calculate_variable_values ();
+						store_item_controller item_controller = FindObjectOfType (typeof(store_item_controller)) as store_item_controller;
+						item_controller.calculate_variable_values ();
 				}
 	}
 	
