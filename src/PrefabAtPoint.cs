@@ -15,8 +15,7 @@ public class PrefabAtPoint : MonoBehaviour {
                 // rate seconds.
                 nextCopy = Time.time + rate;
                 var ray = GetComponent<Camera>().ScreenPointToRay(Input.mousePosition);
-                var hit =  new RaycastHit();
-                if (Physics.Raycast(ray, out hit)) {
+                if (Physics.Raycast(ray, out RaycastHit hit)) {
                     // Turns the copy's up axis onto the surface normal.
                     var rotation = Quaternion.FromToRotation(Vector3.up, hit.normal);
                     Object.Instantiate(@object, hit.point, rotation);
